@@ -133,9 +133,8 @@ public class sc_board : MonoBehaviour {
 	}
 
 	private string hitung_dapat_diamond(int combo){
-		// combo/2 is integer division before CeilToInt, so the result rounds down: a combo of 5
-		// gives 2 diamonds.
-		int dapat_diamond = Mathf.CeilToInt(combo / 2);
+		// Half the combo, rounded up: a combo of 5 gives 3 diamonds.
+		int dapat_diamond = Mathf.CeilToInt(combo / 2f);
 		Debug.Log("Diamond Dapat : "+dapat_diamond);
 
 		int diamondku = PlayerPrefs.GetInt("diamond");
