@@ -104,8 +104,9 @@ public class sc_board : MonoBehaviour {
 				GameObject.Find("ball_temp_physic").GetComponent<MeshRenderer>().enabled = false;
                 
                 GameObject.Find("txtScoreHasilWin").GetComponent<Text>().text = "Score : "+ score_game.ToString();
-				GameObject.Find("txtMaxCombo").GetComponent<Text>().text = "Max Combo : " + combo_masuk.ToString();
-				GameObject.Find("txtDiamond").GetComponent<Text>().text = hitung_dapat_diamond(combo_masuk);
+				reset_combo();
+				GameObject.Find("txtMaxCombo").GetComponent<Text>().text = "Max Combo : " + PlayerPrefs.GetInt("max_combo").ToString();
+				GameObject.Find("txtDiamond").GetComponent<Text>().text = hitung_dapat_diamond(PlayerPrefs.GetInt("max_combo"));
 
 				GameObject.Find("Main Camera").SendMessage("main_lagu_menang");
 

@@ -257,9 +257,9 @@ public class sc_bola : MonoBehaviour {
 			//cek status bola masuk
 			if(statBolaMasuk == false) {
 				// A ball reaching the floor without scoring breaks the combo.
+				GameObject.Find("cvs_board").SendMessage("reset_combo");
 				GameObject.Find("cvs_board").GetComponent<sc_board>().combo_masuk = 0;
 				GameObject.Find("ring_lingkar1").SendMessage("matikan_api_ring");
-				GameObject.Find("cvs_board").SendMessage("reset_combo");
 			}
 
 			// Every ball is destroyed five seconds after first touching the floor.

@@ -252,6 +252,7 @@ public class sc_menuutama_char : MonoBehaviour
 			GameObject.Find("txtDiamond").GetComponent<Text>().text=ishasil.ToString();
 			GameObject.Find ("cvs_beli").GetComponent<Canvas> ().enabled = false;
 			GameObject.Find("lampu").GetComponent<Light>().color=Color.white;
+			GameObject.Find ("icoDiamond").GetComponent<Image> ().enabled = false;
 			GameObject.Find ("txtPlay").GetComponent<Text> ().text = "Play";
 		}
 	}

@@ -8,7 +8,7 @@ public class sc_tempat_bola : MonoBehaviour {
 	
 	public Transform[] prePlayer;
 	private Vector3 posPlayer;
-	private Quaternion rotPlayer;
+	private Quaternion rotPlayer = Quaternion.identity;
 	private Transform contPlayer ;
 	
 	private int nomorBola;
@@ -26,8 +26,7 @@ public class sc_tempat_bola : MonoBehaviour {
 
 		noplayer = PlayerPrefs.GetInt("char");
 		posPlayer = new Vector3 (0, -9.7f, 0);
-		// rotPlayer is never assigned, so it keeps its default value; the index comes from "char",
-		// saved by the character screen.
+		// The player stands unrotated; the index comes from "char", saved by the character screen.
 		contPlayer = Instantiate (prePlayer [noplayer], this.transform.TransformPoint (posPlayer), rotPlayer) as Transform;
 		contPlayer.transform.parent = this.transform;
 		contPlayer.rotation = rotPlayer;
@@ -37,12 +36,11 @@ public class sc_tempat_bola : MonoBehaviour {
 
 	
 	public void buatBolaBaru () {
-		// Stores the copy back into preBola, so every later call clones the previous ball instead
-		// of the original prefab.
-		preBola = Instantiate(preBola,transform.TransformPoint(posAwal),transform.rotation) as Transform;
-		preBola.transform.parent = transform;
+		// Every ball is a fresh copy of the prefab in preBola.
+		Transform bola = Instantiate(preBola,transform.TransformPoint(posAwal),transform.rotation) as Transform;
+		bola.transform.parent = transform;
 		// The counter makes each ball name unique: bola_copy0, bola_copy1, and so on.
-		preBola.name = "bola_copy"+nomorBola;
+		bola.name = "bola_copy"+nomorBola;
 		nomorBola++;
 	}
 	

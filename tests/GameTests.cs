@@ -186,6 +186,7 @@ public class GameTests {
 		Assert.Null(GameObject.Find("bola_copy1"));
 		play("wait 2");
 		Assert.NotNull(GameObject.Find("bola_copy1"));
+		Assert.Equal("bola", GameObject.Find("tempat_bola1").GetComponent<sc_tempat_bola>().preBola.name);
 		Assert.Contains("[sound] so_ballin", play("wait 1.5"));
 		Assert.Equal("2", text("txtScore"));
 		Assert.Equal(1, board.combo_masuk);
@@ -193,6 +194,7 @@ public class GameTests {
 		Assert.Contains("[sound] so_tanah", play("swipe 0 200", "wait 4.5"));
 		Assert.Equal("2", text("txtScore"));
 		Assert.Equal(0, board.combo_masuk);
+		Assert.Equal(1, PlayerPrefs.GetInt("max_combo"));
 	}
 
 	[Fact]

@@ -19,7 +19,10 @@ namespace UnityEngine {
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
 	}
 
-	public struct Quaternion { }
+	// Rotation is not modelled: every rotation is the same empty value.
+	public struct Quaternion {
+		public static Quaternion identity => default;
+	}
 
 	public struct Color {
 		public float r, g, b, a;
