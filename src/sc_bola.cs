@@ -29,7 +29,7 @@ public class sc_bola : MonoBehaviour {
 
 	//char-ist
 	private float toleransiMiring = 11;
-	private float toloransiPower = 0.1f;
+	private float toleransiPower = 0.1f;
 
 	public AudioClip so_ballin, so_ring,so_tanah;
     private AudioSource soSource;
@@ -70,37 +70,37 @@ public class sc_bola : MonoBehaviour {
 			//spin mobility - ok kanan kiri
 			defDelaySwipe = 20;
 			toleransiMiring = 35;
-			toloransiPower = 0.05f;
+			toleransiPower = 0.05f;
 
 		} else if(karakter == 1){
 			//spin mobility 2 - bagus juga banyak aksi
 			defDelaySwipe = 20;
 			toleransiMiring = 40;
-			toloransiPower = 0.06f;
+			toleransiPower = 0.06f;
 
 		} else if(karakter == 2){
 			//streetball - Oke tengah atas 
 			defDelaySwipe = 25;
 			toleransiMiring = 38;
-			toloransiPower = 0.07f;
+			toleransiPower = 0.07f;
 
 		} else if(karakter == 3){
 			//slam - oke tengah atas
 			defDelaySwipe = 30;
 			toleransiMiring = 35;
-			toloransiPower = 0.9f;
+			toleransiPower = 0.9f;
 
 		} else if(karakter == 4){
 			//Wolf - Wow bagus... 
 			defDelaySwipe = 35;
 			toleransiMiring = 35;
-			toloransiPower = 0.06f;
+			toleransiPower = 0.06f;
 
 		} else if(karakter == 5){
 			//bright - maunyaa banget tengahh mulu kanan kiri
 			defDelaySwipe = 30;
 			toleransiMiring = 45;
-			toloransiPower = 0.05f;
+			toleransiPower = 0.05f;
 		}
 
 
@@ -160,12 +160,12 @@ public class sc_bola : MonoBehaviour {
 		// without crossing it, e.g. 1.3 with 0.05 gives 1.25.
 		float barpow = GameObject.Find("bar_isi").GetComponent<Image>().fillAmount * 2;
 		if(barpow > 1){
-			barpow = barpow - toloransiPower;
+			barpow = barpow - toleransiPower;
 			if(barpow<1){
 				barpow=1f;
 			}
 		} else {
-			barpow = barpow + toloransiPower;
+			barpow = barpow + toleransiPower;
 			if(barpow>1){
 				barpow = 1;
 			}
