@@ -114,9 +114,8 @@ public class sc_menuutama_char : MonoBehaviour
 				// indexes 0 to 2 and 0 above that.
 				GameObject.FindGameObjectWithTag ("pemain").SendMessage ("anim_idle", cek_jk ());
 				GameObject.Find ("ball_temp_physic").GetComponent<MeshRenderer> ().enabled = false;
-				Animator anim = contPlayer.GetComponent<Animator> ();
-				// jenis_kelamin was just set by cek_jk on the line above, so this sends the same
-				// value to the new preview.
+				// jenis_kelamin was just set by cek_jk above, so this sends the same value to the
+				// new preview.
 				contPlayer.SendMessage ("anim_idle", jenis_kelamin);
 				show_skill ();
 				cek_lock_character ();
@@ -246,10 +245,10 @@ public class sc_menuutama_char : MonoBehaviour
 		// The balance is checked again because it could have changed since the dialog opened; a
 		// short balance leaves the dialog open.
 		if (PlayerPrefs.GetInt("diamond")>= (int)arHarga[playerNoPilih]){
-			int ishasil= PlayerPrefs.GetInt("diamond")-(int)arHarga[playerNoPilih];
-			PlayerPrefs.SetInt("diamond",ishasil);
+			int sisa_diamond= PlayerPrefs.GetInt("diamond")-(int)arHarga[playerNoPilih];
+			PlayerPrefs.SetInt("diamond",sisa_diamond);
 			PlayerPrefs.SetInt("open_char"+(playerNoPilih+1),1);
-			GameObject.Find("txtDiamond").GetComponent<Text>().text=ishasil.ToString();
+			GameObject.Find("txtDiamond").GetComponent<Text>().text=sisa_diamond.ToString();
 			GameObject.Find ("cvs_beli").GetComponent<Canvas> ().enabled = false;
 			GameObject.Find("lampu").GetComponent<Light>().color=Color.white;
 			GameObject.Find ("icoDiamond").GetComponent<Image> ().enabled = false;
@@ -263,7 +262,6 @@ public class sc_menuutama_char : MonoBehaviour
 
 	int cek_jk ()
 	{
-				int nilai = 0;
 				// Indexes 0 to 2 give 1 and all higher indexes give 0; the value is also kept in
 				// jenis_kelamin.
 				if (playerNoPilih <= 2) {
@@ -271,7 +269,6 @@ public class sc_menuutama_char : MonoBehaviour
 				} else {
 						jenis_kelamin = 0;
 				}
-				nilai = jenis_kelamin;
-				return nilai;
+				return jenis_kelamin;
 		}
 }
