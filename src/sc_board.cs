@@ -66,18 +66,18 @@ public class sc_board : MonoBehaviour {
 		// Minutes and seconds are zero-padded to two digits, so 65 seconds shows as 01:05.
 		float mn = Mathf.Floor(time_game / 60);
 		float se = Mathf.Floor(time_game % 60);
-		string times = string.Empty;
+		string teks_menit = string.Empty;
 		if(mn.ToString().Length==1) {
-			times ="0"+mn.ToString();
+			teks_menit ="0"+mn.ToString();
 		} else {
-			times = mn.ToString();
+			teks_menit = mn.ToString();
 		}
-		string timesss = string.Empty;
+		string teks_detik = string.Empty;
 
 		if(se.ToString().Length==1) {
-			timesss="0"+se.ToString();
+			teks_detik="0"+se.ToString();
 		} else {
-			timesss = se.ToString();
+			teks_detik = se.ToString();
 		}
 
 		// The level ends at one second, not zero, and ball scoring also stops counting once the
@@ -130,7 +130,7 @@ public class sc_board : MonoBehaviour {
 
             }
 		}
-		GameObject.Find("txtTime").GetComponent<Text>().text = times+":"+timesss;
+		GameObject.Find("txtTime").GetComponent<Text>().text = teks_menit+":"+teks_detik;
 	}
 
 	private string hitung_dapat_diamond(int combo){
